@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime.Remoting.Messaging;
 
 /// <summary>
 /// The Escape key is also the Android back button. Its action depends on Status.

@@ -41,7 +41,7 @@ public class TimeBehaviour : MonoBehaviour
 
     public void PauseGame()
     {
-         
+        enabled = !enabled;
     }
 
     
