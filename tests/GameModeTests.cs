@@ -159,7 +159,7 @@ public class GameModeTests : GameTest
     public void SaveFileIsMadeOnFirstStartAndKeepsRecordsCurrencyAndTheLifetimeTotal()
     {
         StoreData first = Save();
-        Assert.Equal(new[] { true, false }, first.ShopItem.Distinct());
+        Assert.Single(first.ShopItem, true);
         Assert.True(first.ShopItem[0]);
         first.CheckScore(1, 60);
         Assert.False(Save().AchList[AchievementList.SCORE100]);
