@@ -62,10 +62,11 @@ public class MenuTests : GameTest
         Assert.True(Find("HelpPanel").activeSelf);
         Press("Menu", "OpenHelp");
         Assert.False(Find("HelpPanel").activeSelf);
+        TextWriter stdout = System.Console.Out;
         var output = new StringWriter();
         System.Console.SetOut(output);
         Press("Menu", "Rate");
-        System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+        System.Console.SetOut(stdout);
         Assert.Contains("market://details?id=", output.ToString());
         foreach (var (handler, scene) in new[] { ("Achievements", "Achievements"), ("Tutorial", "Tutorial"), ("Home", "Menu") }) {
             Load("Menu");
