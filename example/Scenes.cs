@@ -80,6 +80,7 @@ public static class Scenes
         icon.AddComponent<SpriteRenderer>();
         icon.AddComponent<IconChange>();
         start.Clock = Clock(out _, out _, icon);
+        Parts(start.Clock);
         start.Halo = Halo("Halo");
         start.SpawnTime = 3;
         start.Classic = "Classic";
@@ -219,8 +220,6 @@ public static class Scenes
         icon?.transform.SetParent(clock.transform);
         hourHand = Make("HourHand", clock);
         minuteHand = Make("MinuteHand", clock);
-        if (icon != null)
-            Parts(clock);
         return clock;
     }
 
