@@ -81,8 +81,8 @@ public class TutorialBehaviour : MonoBehaviour {
     void GenerateTime() {
         //toggles 
         TimeSprite.SetActive(true);
-        generatedHour = UnityEngine.Random.Range(1, 12);
-        generatedMinute = UnityEngine.Random.Range(0, 11) * 5;
+        generatedHour = UnityEngine.Random.Range(1, 13);
+        generatedMinute = UnityEngine.Random.Range(0, 12) * 5;
         // The child indices of this object stand for digits 0..9, and their sprites draw each
         // digit of the time.
         HourSprite1.sprite = transform.GetChild((generatedHour / 10)).GetComponent<Image>().sprite;

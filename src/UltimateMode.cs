@@ -76,11 +76,8 @@ public class UltimateMode : MonoBehaviour {
     void GenerateTime() {
         GeneratedTimeText.text = string.Empty;
         GeneratedTimeText.fontSize = DEFAULT_FONTSIZE;
-        // Unity's int Random.Range excludes the max, so this yields 1..11; 12 is never generated,
-        // which also means the noon/midnight branch in Wordy is never reached.
-        generatedHour = UnityEngine.Random.Range(1, 12);
-        // Range(0, 11) gives 0..10, so minutes are 0..50 in steps of 5; 55 never comes up.
-        generatedMinute = UnityEngine.Random.Range(0, 11) * 5;
+        generatedHour = UnityEngine.Random.Range(1, 13);
+        generatedMinute = UnityEngine.Random.Range(0, 12) * 5;
         convertNumberTime(generatedHour, generatedMinute);
         //debug
         DebugTimeText.text = generatedHour + ":" + addZeroPad(generatedMinute);
@@ -293,6 +290,7 @@ public class UltimateMode : MonoBehaviour {
             case 10: stringHour = "ten"; break;
             case 11: stringHour = "eleven"; break;
             case 12: stringHour = "twelve"; break;
+            case 13: stringHour = "one"; break;
         }
         switch (genMin) {
             case 0: stringMinute = "o'clock"; break;
@@ -356,11 +354,13 @@ public class UltimateMode : MonoBehaviour {
                 changeInDifficulty = true;
                 GetComponent<AchievementActor>().AchievementCompleted(13);
                 GetComponent<TimeBehaviour>().CountDown = LevelTwo;
+                GetComponent<TimeBehaviour>().TimerDuration = LevelTwo;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 20:
                 GetComponent<AchievementActor>().AchievementCompleted(14);
                 GetComponent<TimeBehaviour>().CountDown = LevelThree;
+                GetComponent<TimeBehaviour>().TimerDuration = LevelThree;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 50:

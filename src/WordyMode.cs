@@ -64,9 +64,8 @@ public class WordyMode : MonoBehaviour {
 
     void GenerateTime() {
         GeneratedTimeText.fontSize = DEFAULT_FONTSIZE;
-        // Range excludes 12, so the hour is 1..11 and the noon/midnight text never appears.
-        generatedHour = UnityEngine.Random.Range(1, 12);
-        generatedMinute = UnityEngine.Random.Range(0, 11) * 5;
+        generatedHour = UnityEngine.Random.Range(1, 13);
+        generatedMinute = UnityEngine.Random.Range(0, 12) * 5;
         convertNumberTime(generatedHour, generatedMinute);
         //debug
         DebugTimeText.text = generatedHour + ":" + addZeroPad(generatedMinute);
@@ -212,6 +211,7 @@ public class WordyMode : MonoBehaviour {
             case 10: stringHour = "ten"; break;
             case 11: stringHour = "eleven"; break;
             case 12: stringHour = "twelve"; break;
+            case 13: stringHour = "one"; break;
         }
         switch (genMin) {
             case 0: stringMinute = "o'clock"; break;
@@ -239,19 +239,20 @@ public class WordyMode : MonoBehaviour {
 
 
     /// <summary>
-    /// CountDown is only set here, but TimerDuration stays at LevelOne, so from the next
-    /// RestartTime the timer goes back to LevelOne.
+    /// CountDown and TimerDuration are both set here, so each later RestartTime keeps the new speed.
     /// </summary>
     void ChangeDifficulty() {
         switch (Score) {
             case 10:
                 GetComponent<AchievementActor>().AchievementCompleted(4);
                 GetComponent<TimeBehaviour>().CountDown = LevelTwo;
+                GetComponent<TimeBehaviour>().TimerDuration = LevelTwo;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 20:
                 GetComponent<AchievementActor>().AchievementCompleted(5);
                 GetComponent<TimeBehaviour>().CountDown = LevelThree;
+                GetComponent<TimeBehaviour>().TimerDuration = LevelThree;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 50:

@@ -87,7 +87,7 @@ public class GameModeTests : GameTest
         Assert.Equal(("Penalty(Clone)", new Vector3(5, 0, 0)), (penalty.gameObject.name, penalty.position));
         Assert.Equal("60", Get<Text>("ScoreText").text);
 
-        Wait(10);
+        Wait(5);
         Assert.Equal((60, 60), (PlayerPrefs.GetInt("CurrentScore"), PlayerPrefs.GetInt("GameModeScore")));
         Assert.Equal(60, Save().Currency);
         Assert.Equal(2, Find("Clock").transform.childCount);
@@ -110,6 +110,8 @@ public class GameModeTests : GameTest
         Assert.Equal((30, 40, true), (after.Currency, after.gameScores[1], after.ShopItem[1]));
         Assert.InRange(Get<TimeBehaviour>("Game").CountDown, 6.9f, 7);
         Assert.Equal(new[] { "SpeedUp" }, Get<Animator>("Speed").triggers);
+        Answer();
+        Assert.InRange(Get<TimeBehaviour>("Game").CountDown, 6.9f, 7);
     }
 
     [Fact]
@@ -117,7 +119,9 @@ public class GameModeTests : GameTest
     {
         Load("Ultimate");
         bool sum = false, memorised = false;
-        for (int round = 0; round < 200 && !(sum && memorised); round++) {
+        for (int round = 0; round < 200 && !(sum && memorised && round > 12); round++) {
+            if (round == 12)
+                Assert.InRange(Get<TimeBehaviour>("Game").CountDown, 6.9f, 7);
             Match parts = Regex.Match(Get<Text>("TimeText").text, @"^(\d+)([+-])(\d+) : (\d+)([+-])(\d+)$");
             if (parts.Success) {
                 int Part(int at) => int.Parse(parts.Groups[at].Value) + (parts.Groups[at + 1].Value == "+" ? 1 : -1) * int.Parse(parts.Groups[at + 2].Value);
