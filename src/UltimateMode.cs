@@ -208,7 +208,7 @@ public class UltimateMode : MonoBehaviour {
         if (playerControl) {
             // This adds 5 per press, and each press turns the hand 30 degrees, one mark on the
             // dial.
-            minute = minute + 15 - 10;
+            minute = minute + 5;
             if (minute == 60)
                 minute = 0;
 

@@ -137,7 +137,7 @@ public class WordyMode : MonoBehaviour {
     }
     public void MinuteButton() {
         // Each press adds 5 minutes, which matches the 30-degree turn of the minute hand.
-        minute = minute + 15 - 10;
+        minute = minute + 5;
         if (minute == 60)
             minute = 0;
 
