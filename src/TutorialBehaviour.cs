@@ -144,7 +144,7 @@ public class TutorialBehaviour : MonoBehaviour {
         if (generatedHour == hour && generatedMinute == minute) {
             Tutorial3.SetActive(false);
             Tutorial4.SetActive(true);
-            GetComponent<AchievementActor>().AchievementCompleted(0);
+            GetComponent<AchievementActor>().AchievementCompleted(AchievementList.TUTORIAL);
             if (toggleSound == TOGGLE_SOUND_ON)
                 Instantiate(ScoreSFX);
 

@@ -65,7 +65,7 @@ public class UltimateMode : MonoBehaviour {
         GetComponent<TimeBehaviour>().CountDown = LevelOne;
         GetComponent<TimeBehaviour>().TimerDuration = LevelOne;
         toggleSound = PlayerPrefs.GetInt("ToggleSound");
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         GenerateTime();
     }
 
@@ -256,7 +256,7 @@ public class UltimateMode : MonoBehaviour {
         // The first two children of the clock stay attached; every child after them is detached
         // and thrown with a random impulse toward negative z.
         while (Clock.transform.childCount != NO_RIGIDBODY) {
-            GameObject bullet = Clock.transform.GetChild(2).gameObject;
+            GameObject bullet = Clock.transform.GetChild(NO_RIGIDBODY).gameObject;
             bullet.transform.SetParent(null);
             bullet.GetComponent<Rigidbody>().isKinematic = false;
             float tempX = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
@@ -352,19 +352,19 @@ public class UltimateMode : MonoBehaviour {
         switch (Score) {
             case 10:
                 changeInDifficulty = true;
-                GetComponent<AchievementActor>().AchievementCompleted(13);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.ULTIMATE10);
                 GetComponent<TimeBehaviour>().CountDown = LevelTwo;
                 GetComponent<TimeBehaviour>().TimerDuration = LevelTwo;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 20:
-                GetComponent<AchievementActor>().AchievementCompleted(14);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.ULTIMATE20);
                 GetComponent<TimeBehaviour>().CountDown = LevelThree;
                 GetComponent<TimeBehaviour>().TimerDuration = LevelThree;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 50:
-                GetComponent<AchievementActor>().AchievementCompleted(15);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.ULTIMATE50);
                 break;
         }
 

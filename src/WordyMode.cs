@@ -54,7 +54,7 @@ public class WordyMode : MonoBehaviour {
         GetComponent<TimeBehaviour>().CountDown = LevelOne;
         GetComponent<TimeBehaviour>().TimerDuration = LevelOne; 
         toggleSound = PlayerPrefs.GetInt("ToggleSound");
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         GenerateTime();
     }
 
@@ -244,19 +244,19 @@ public class WordyMode : MonoBehaviour {
     void ChangeDifficulty() {
         switch (Score) {
             case 10:
-                GetComponent<AchievementActor>().AchievementCompleted(4);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.WORDY10);
                 GetComponent<TimeBehaviour>().CountDown = LevelTwo;
                 GetComponent<TimeBehaviour>().TimerDuration = LevelTwo;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 20:
-                GetComponent<AchievementActor>().AchievementCompleted(5);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.WORDY20);
                 GetComponent<TimeBehaviour>().CountDown = LevelThree;
                 GetComponent<TimeBehaviour>().TimerDuration = LevelThree;
                 SpeedObject.SetTrigger("SpeedUp");
                 break;
             case 50:
-                GetComponent<AchievementActor>().AchievementCompleted(6);
+                GetComponent<AchievementActor>().AchievementCompleted(AchievementList.WORDY50);
                 break;
         }
 
