@@ -151,7 +151,7 @@ public class UltimateMode : MonoBehaviour {
         }
         else if (generatedMinute == 0)
             GeneratedTimeText.text = stringHour + " " + stringMinute;
-        else if (generatedMinute == ROTATION_ANGLE)
+        else if (generatedMinute == 30)
             GeneratedTimeText.text = "half past " + stringHour;
         else if (generatedMinute == 45)
             {
@@ -162,11 +162,11 @@ public class UltimateMode : MonoBehaviour {
         }
         else if (generatedMinute == 15)
             GeneratedTimeText.text = "quarter past " + stringHour;
-        else if (generatedMinute > ROTATION_ANGLE) {
+        else if (generatedMinute > 30) {
             convertNumberTime(generatedHour + 1, generatedMinute);
             GeneratedTimeText.text = stringMinute + " to " + stringHour;
         }
-        else if (generatedMinute < ROTATION_ANGLE)
+        else if (generatedMinute < 30)
             GeneratedTimeText.text = stringMinute + " past " + stringHour;
         //bonus time mofo
         else if (chance > 70) {

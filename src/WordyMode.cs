@@ -75,7 +75,7 @@ public class WordyMode : MonoBehaviour {
         // 24-hour form.
         if (crazyChance <= 20)
             GeneratedTimeText.text = generatedHour + ":" + addZeroPad(generatedMinute);
-        else if (crazyChance > MAX_RANGE && crazyChance <= 70) {
+        else if (crazyChance > 20 && crazyChance <= 70) {
             GeneratedTimeText.fontSize = STRING_FONTSIZE;
             if (generatedHour == 12 && generatedMinute == 0) {
                 // Range(1, 3) gives only 1 or 2, so "lunch time" is never picked.
@@ -89,7 +89,7 @@ public class WordyMode : MonoBehaviour {
             }
             else if (generatedMinute == 0)
                 GeneratedTimeText.text = stringHour + " " + stringMinute;
-            else if (generatedMinute == ROTATION_ANGLE)
+            else if (generatedMinute == 30)
                 GeneratedTimeText.text = "half past " + stringHour;
             else if (generatedMinute == 45) {
                 // "quarter to" names the next hour, so the words are rebuilt for hour + 1.
@@ -98,13 +98,13 @@ public class WordyMode : MonoBehaviour {
             }
             else if (generatedMinute == 15)
                 GeneratedTimeText.text = "quarter past " + stringHour;
-            else if (generatedMinute > ROTATION_ANGLE) {
+            else if (generatedMinute > 30) {
                 // Times past the half read "N to" the next hour, for example 7:40 becomes "twenty
                 // to eight".
                 convertNumberTime(generatedHour + 1, generatedMinute);
                 GeneratedTimeText.text = stringMinute + " to " + stringHour;
             }
-            else if (generatedMinute < ROTATION_ANGLE)
+            else if (generatedMinute < 30)
                 GeneratedTimeText.text = stringMinute + " past " + stringHour;
         //bonus time mofo
         } else if(crazyChance > 70) {
