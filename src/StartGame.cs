@@ -42,16 +42,16 @@ public class StartGame : MonoBehaviour {
 		countUp += Time.deltaTime;
 		if (countUp >= SpawnTime) {
 			countUp = 0;
-			GameObject BG = Instantiate(Halo);
-			BG.GetComponent<ScoreBehaviour>().Clock = Clock;
+			GameObject halo = Instantiate(Halo);
+			halo.GetComponent<ScoreBehaviour>().Clock = Clock;
 			// A second halo follows 0.2 s after the first, so each spawn produces a pair.
 			Invoke("SecondEffect", 0.2f);
 		}
 	}
 
 	void SecondEffect() {
-		GameObject BG = Instantiate(Halo);
-		BG.GetComponent<ScoreBehaviour>().Clock = Clock;
+		GameObject halo = Instantiate(Halo);
+		halo.GetComponent<ScoreBehaviour>().Clock = Clock;
 	}
 
 	public void ToggleModes() {
@@ -89,18 +89,18 @@ public class StartGame : MonoBehaviour {
 		// Each pass detaches child 3, which shrinks the child count. The loop ends once exactly
 		// three children remain, and never ends if there are fewer than three to begin with.
 		while(Clock.transform.childCount != NO_RIGIDBODY) {
-			GameObject Comp = Clock.transform.GetChild(NO_RIGIDBODY).gameObject;
-			if(Comp.GetComponent<Animator>() != null)
-				Comp.GetComponent<Animator>().enabled = false;
-			Comp.transform.SetParent(null);
+			GameObject part = Clock.transform.GetChild(NO_RIGIDBODY).gameObject;
+			if(part.GetComponent<Animator>() != null)
+				part.GetComponent<Animator>().enabled = false;
+			part.transform.SetParent(null);
 			// Every detached child needs a Rigidbody, or this line throws.
-			Comp.GetComponent<Rigidbody>().isKinematic = false;
+			part.GetComponent<Rigidbody>().isKinematic = false;
 			float RandomX = Random.Range(-(MAX_RANGE), MAX_RANGE);
 			float RandomY = Random.Range (-(MAX_RANGE), MAX_RANGE);
 			// Z is negated, so the parts are always pushed toward negative Z with a magnitude of
 			// 1..19.
 			float RandomZstart = Random.Range (1, MAX_RANGE);
-			Comp.GetComponent<Rigidbody>().AddForce(new Vector3(RandomX, RandomY,-RandomZstart), ForceMode.Impulse);
+			part.GetComponent<Rigidbody>().AddForce(new Vector3(RandomX, RandomY,-RandomZstart), ForceMode.Impulse);
 		}
 		if (PlayerPrefs.GetInt ("ToggleSound") == TOGGLE_SOUND_ON)
 			GetComponent<AudioSource> ().Play ();

@@ -29,9 +29,9 @@ public class TimeBehaviour : MonoBehaviour
             Destroy(this);
         }
     }
-    public void DeductTime(float pen)
+    public void DeductTime(float penalty)
     {
-        CountDown -= pen;
+        CountDown -= penalty;
     }
 
     public void RestartTime()

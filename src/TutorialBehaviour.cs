@@ -148,8 +148,8 @@ public class TutorialBehaviour : MonoBehaviour {
             if (toggleSound == TOGGLE_SOUND_ON)
                 Instantiate(ScoreSFX);
 
-            GameObject temp = Instantiate(ScoreEffect);
-            temp.GetComponent<ScoreBehaviour>().Clock = Clock;
+            GameObject effect = Instantiate(ScoreEffect);
+            effect.GetComponent<ScoreBehaviour>().Clock = Clock;
             // A correct answer gives the tutorial achievement and returns to Menu after 2 seconds.
             Transition.TransitScene("Menu", 2.0f);
         } else {

@@ -176,8 +176,8 @@ public class UltimateMode : MonoBehaviour {
                 case 1:
                     // (12 + hour) * 100 + minute turns the hour into 24-hour form, for example
                     // 3:05 gives 1505; only a total over 2400 wraps to "00".
-                    int hourString = (12 +generatedHour) * 100 + generatedMinute;
-                    if (hourString > 2400)
+                    int militaryTime = (12 +generatedHour) * 100 + generatedMinute;
+                    if (militaryTime > 2400)
                         stringHour = "00";
                     else
                         stringHour = (12 + generatedHour) +"";
@@ -244,10 +244,10 @@ public class UltimateMode : MonoBehaviour {
             // A wrong answer takes TimePenalty seconds off the countdown, and a penalty marker is
             // placed at PenaltyPos on the timer bar.
             GetComponent<TimeBehaviour>().DeductTime(TimePenalty);
-            GameObject temp = Instantiate(PenaltyPrefab);
-            temp.transform.SetParent(TimerBar.transform);
-            temp.transform.localScale = Vector2.one;
-            temp.transform.position = PenaltyPos.position;
+            GameObject marker = Instantiate(PenaltyPrefab);
+            marker.transform.SetParent(TimerBar.transform);
+            marker.transform.localScale = Vector2.one;
+            marker.transform.position = PenaltyPos.position;
         }
     }
 
@@ -256,13 +256,13 @@ public class UltimateMode : MonoBehaviour {
         // The first two children of the clock stay attached; every child after them is detached
         // and thrown with a random impulse toward negative z.
         while (Clock.transform.childCount != NO_RIGIDBODY) {
-            GameObject bullet = Clock.transform.GetChild(NO_RIGIDBODY).gameObject;
-            bullet.transform.SetParent(null);
-            bullet.GetComponent<Rigidbody>().isKinematic = false;
-            float tempX = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
-            float tempY = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
-            float tempZ = UnityEngine.Random.Range(1, MAX_RANGE);
-            bullet.GetComponent<Rigidbody>().AddForce(new Vector3(tempX, tempY, -(tempZ)), ForceMode.Impulse);
+            GameObject part = Clock.transform.GetChild(NO_RIGIDBODY).gameObject;
+            part.transform.SetParent(null);
+            part.GetComponent<Rigidbody>().isKinematic = false;
+            float forceX = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
+            float forceY = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
+            float forceZ = UnityEngine.Random.Range(1, MAX_RANGE);
+            part.GetComponent<Rigidbody>().AddForce(new Vector3(forceX, forceY, -(forceZ)), ForceMode.Impulse);
         }
         if (toggleSound == TOGGLE_SOUND_ON)
             GetComponent<AudioSource>().Play();
@@ -272,8 +272,8 @@ public class UltimateMode : MonoBehaviour {
     }
 
     void SecondEffect() {
-        GameObject temp = Instantiate(ScoreEffect);
-        temp.GetComponent<ScoreBehaviour>().Clock = Clock;
+        GameObject effect = Instantiate(ScoreEffect);
+        effect.GetComponent<ScoreBehaviour>().Clock = Clock;
     }
 
     void convertNumberTime(int genHour, int genMin) {

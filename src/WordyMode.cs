@@ -113,8 +113,8 @@ public class WordyMode : MonoBehaviour {
                 case 0: GeneratedTimeText.text = addZeroPad(generatedHour) + addZeroPad(generatedMinute); break;
                 case 1:
                     // For example, 9:10 becomes 2110; only a total over 2400 wraps to "00".
-                    int hourString = (12 +generatedHour) * 100 + generatedMinute;
-                    if (hourString > 2400)
+                    int militaryTime = (12 +generatedHour) * 100 + generatedMinute;
+                    if (militaryTime > 2400)
                         stringHour = "00";
                     else
                         stringHour = (12 + generatedHour) +"";
@@ -167,10 +167,10 @@ public class WordyMode : MonoBehaviour {
                 Instantiate(WrongSFX);
             Debug.Log("CHECKING INSTANTIATE");
             GetComponent<TimeBehaviour>().DeductTime(TimePenalty);
-            GameObject temp = Instantiate(PenaltyPrefab);
-            temp.transform.SetParent(TimerBar.transform);
-            temp.transform.localScale = Vector2.one;
-            temp.transform.position = PenaltyPos.position;
+            GameObject marker = Instantiate(PenaltyPrefab);
+            marker.transform.SetParent(TimerBar.transform);
+            marker.transform.localScale = Vector2.one;
+            marker.transform.position = PenaltyPos.position;
         }
     }
 
@@ -178,13 +178,13 @@ public class WordyMode : MonoBehaviour {
         GetComponent<StoreData>().CheckScore(GAME_CODE, Score);
         // The first two children of the clock stay put; only the ones after them are thrown off.
         while (Clock.transform.childCount != 2) {
-            GameObject bullet = Clock.transform.GetChild(2).gameObject;
-            bullet.transform.SetParent(null);
-            bullet.GetComponent<Rigidbody>().isKinematic = false;
-            float tempX = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
-            float tempY = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
-            float tempZ = UnityEngine.Random.Range(1, MAX_RANGE);
-            bullet.GetComponent<Rigidbody>().AddForce(new Vector3(tempX, tempY, -(tempZ)), ForceMode.Impulse);
+            GameObject part = Clock.transform.GetChild(2).gameObject;
+            part.transform.SetParent(null);
+            part.GetComponent<Rigidbody>().isKinematic = false;
+            float forceX = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
+            float forceY = UnityEngine.Random.Range(-MAX_RANGE, MAX_RANGE);
+            float forceZ = UnityEngine.Random.Range(1, MAX_RANGE);
+            part.GetComponent<Rigidbody>().AddForce(new Vector3(forceX, forceY, -(forceZ)), ForceMode.Impulse);
         }
         if (toggleSound == TOGGLE_SOUND_ON)
             GetComponent<AudioSource>().Play();
@@ -193,8 +193,8 @@ public class WordyMode : MonoBehaviour {
     }
 
     void SecondEffect() {
-        GameObject temp = Instantiate(ScoreEffect);
-        temp.GetComponent<ScoreBehaviour>().Clock = Clock;
+        GameObject effect = Instantiate(ScoreEffect);
+        effect.GetComponent<ScoreBehaviour>().Clock = Clock;
     }
 
     void convertNumberTime(int genHour, int genMin) {
